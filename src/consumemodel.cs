@@ -1,0 +1,41 @@
+using System;
+using Microsoft.ML;
+using Microsoft.ML.Data;
+
+namespace MlopenML.Model
+{
+    /// <summary>
+    /// Each instance owns its own prediction engine, but all instances share the static model path.
+    /// </summary>
+    public class ConsumeModel
+    {
+        public static string MODEL_FILEPATH;
+        // For more info on consuming ML.NET models, visit https://aka.ms/model-builder-consume
+        // Method for consuming model in your app
+        public ModelOutput Predict(ModelInput input, string xpath)
+        {
+            // The path only matters before this instance's engine is first built. Later calls
+            // reuse that engine, and their path is never read.
+            MODEL_FILEPATH = xpath;
+            ModelOutput result = PredictionEngine.Value.Predict(input);
+            return result;
+        }
+
+        // For more info on consuming ML.NET models, visit https://aka.ms/model-builder-consume
+        // Method for creating the Model's PredictionEngine to use for consuming the model
+        public static PredictionEngine<ModelInput, ModelOutput> CreatePredictionEngine()
+        {
+            MLContext mlContext = new MLContext();
+            string modelPath = MODEL_FILEPATH;
+            // Loads from the static path as it stands when the engine is first built. Another
+            // instance setting the path in between changes which file is read.
+            ITransformer mlModel = mlContext.Model.Load(modelPath, out DataViewSchema modelInputSchema);
+            // Passing true lets input columns that the loaded model does not use be absent.
+            return mlContext.Model.CreatePredictionEngine<ModelInput, ModelOutput>(mlModel, true);
+        }
+
+        // For more info on consuming ML.NET models, visit https://aka.ms/model-builder-consume
+        // Lazy loading for the PredictionEngine is recommended to optimize resource usage
+        public Lazy<PredictionEngine<ModelInput, ModelOutput>> PredictionEngine = new Lazy<PredictionEngine<ModelInput, ModelOutput>>(CreatePredictionEngine);
+    }
+}
