@@ -5,10 +5,11 @@ using Microsoft.ML.Data;
 namespace MlopenML.Model
 {
     /// <summary>
-    /// Each instance owns its own prediction engine, but all instances share the static model path.
+    /// Each instance owns its own prediction engine, but all instances on one thread share the static model path.
     /// </summary>
     public class ConsumeModel
     {
+        [ThreadStatic]
         public static string MODEL_FILEPATH;
         // For more info on consuming ML.NET models, visit https://aka.ms/model-builder-consume
         // Method for consuming model in your app
@@ -27,8 +28,8 @@ namespace MlopenML.Model
         {
             MLContext mlContext = new MLContext();
             string modelPath = MODEL_FILEPATH;
-            // Loads from the static path as it stands when the engine is first built. Another
-            // instance setting the path in between changes which file is read.
+            // Loads from this thread's path as it stands when the engine is first built. Another
+            // thread setting its own path does not change which file is read.
             ITransformer mlModel = mlContext.Model.Load(modelPath, out DataViewSchema modelInputSchema);
             // Passing true lets input columns that the loaded model does not use be absent.
             return mlContext.Model.CreatePredictionEngine<ModelInput, ModelOutput>(mlModel, true);

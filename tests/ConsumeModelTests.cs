@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Microsoft.ML;
 using MlopenML.Model;
 using MlopenML.Stubs;
@@ -49,6 +50,16 @@ namespace MlopenML.Model.Tests
 
             Assert.Equal(score, consumeModel.Predict(row, missingPath).Score);
             Assert.Throws<FileNotFoundException>(() => new ConsumeModel().Predict(row, missingPath));
+
+            ConsumeModel first = new ConsumeModel();
+            first.PredictionEngine = new Lazy<PredictionEngine<ModelInput, ModelOutput>>(() =>
+            {
+                Thread other = new Thread(() => Assert.Throws<FileNotFoundException>(() => new ConsumeModel().Predict(row, missingPath)));
+                other.Start();
+                other.Join();
+                return ConsumeModel.CreatePredictionEngine();
+            });
+            Assert.Equal(score, first.Predict(row, modelPath).Score);
             File.Delete(modelPath);
         }
     }
