@@ -13,11 +13,11 @@ namespace MlopenML.Model
         public static string MODEL_FILEPATH;
         // For more info on consuming ML.NET models, visit https://aka.ms/model-builder-consume
         // Method for consuming model in your app
-        public ModelOutput Predict(ModelInput input, string xpath)
+        public ModelOutput Predict(ModelInput input, string modelPath)
         {
             // The path only matters before this instance's engine is first built. Later calls
             // reuse that engine, and their path is never read.
-            MODEL_FILEPATH = xpath;
+            MODEL_FILEPATH = modelPath;
             ModelOutput result = PredictionEngine.Value.Predict(input);
             return result;
         }
