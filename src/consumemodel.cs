@@ -18,8 +18,7 @@ namespace MlopenML.Model
             // The path only matters before this instance's engine is first built. Later calls
             // reuse that engine, and their path is never read.
             MODEL_FILEPATH = modelPath;
-            ModelOutput result = PredictionEngine.Value.Predict(input);
-            return result;
+            return PredictionEngine.Value.Predict(input);
         }
 
         // For more info on consuming ML.NET models, visit https://aka.ms/model-builder-consume
@@ -27,10 +26,9 @@ namespace MlopenML.Model
         public static PredictionEngine<ModelInput, ModelOutput> CreatePredictionEngine()
         {
             MLContext mlContext = new MLContext();
-            string modelPath = MODEL_FILEPATH;
             // Loads from this thread's path as it stands when the engine is first built. Another
             // thread setting its own path does not change which file is read.
-            ITransformer mlModel = mlContext.Model.Load(modelPath, out DataViewSchema modelInputSchema);
+            ITransformer mlModel = mlContext.Model.Load(MODEL_FILEPATH, out DataViewSchema modelInputSchema);
             // Passing true lets input columns that the loaded model does not use be absent.
             return mlContext.Model.CreatePredictionEngine<ModelInput, ModelOutput>(mlModel, true);
         }
